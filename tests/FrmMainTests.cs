@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using MelreFen;
 using Microsoft.Win32;
 using SNLibrary;
 using Xunit;
