@@ -43,7 +43,7 @@ namespace MelreFen
                 {
                     if (key == null)
                     {
-                        Console.WriteLine("Jalvovo 키를 만들 수 없습니다.");
+                        MessageBox.Show("Jalvovo 키를 만들 수 없습니다.");
                         return;
                     }
 
@@ -66,11 +66,11 @@ namespace MelreFen
             }
             catch (UnauthorizedAccessException)
             {
-                Console.WriteLine("관리자 권한이 필요합니다. 프로그램을 관리자 모드로 실행하세요.");
+                MessageBox.Show("관리자 권한이 필요합니다. 프로그램을 관리자 모드로 실행하세요.");
             }
             catch (Exception ex)
             {
-                Console.WriteLine("레지스트리 작업 중 오류 발생: " + ex.Message);
+                MessageBox.Show("레지스트리 작업 중 오류 발생: " + ex.Message);
             }
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -58,16 +60,19 @@ namespace MelreFen.Tests
             }
         }
 
-        // Clicks Write and closes the MessageBox that each of its paths shows.
-        private void Write(string serial)
+        // Clicks Write, closes the MessageBox that each of its paths shows and returns how many
+        // were shown.
+        private int Write(string serial)
         {
+            HashSet<Form> shown = new HashSet<Form>();
             Control<TextBox>(form, "txtSerial").Text = serial;
             using (Timer timer = new Timer { Interval = 100 })
             {
-                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => { shown.Add(f); f.Close(); });
                 timer.Start();
                 Control<Button>(form, "btn_Save").PerformClick();
             }
+            return shown.Count;
         }
 
         private string Restore()
@@ -109,12 +114,25 @@ namespace MelreFen.Tests
         }
 
         [Fact]
-        public void WriteRefusesAWrongLengthOrAnotherPrefix()
+        public void WriteRefusesAWrongLengthOrAnotherPrefixAndReportsARegistryError()
         {
             Write(Serial.Substring(1));
             Write("JALVOVO212AB03FF");
 
             Assert.Null(Stored("SerialNo"));
+
+            // A file where Mono's store keeps the key makes creating it fail.
+            string store = "/etc/mono/registry/LocalMachine/software/jalvovo";
+            Directory.CreateDirectory(Path.GetDirectoryName(store));
+            File.WriteAllText(store, "");
+            try
+            {
+                Assert.Equal(1, Write(Serial));
+            }
+            finally
+            {
+                File.Delete(store);
+            }
         }
 
         [Fact]
