@@ -32,7 +32,7 @@ namespace MelreFen
             this.txtSerial = new System.Windows.Forms.TextBox();
             this.btn_Save = new System.Windows.Forms.Button();
             this.lb_RegisterInfo = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_Restore = new System.Windows.Forms.Button();
             this.lb_SerialNo = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -62,15 +62,15 @@ namespace MelreFen
             this.lb_RegisterInfo.TabIndex = 3;
             this.lb_RegisterInfo.Text = "label1";
             // 
-            // button1
+            // btn_Restore
             // 
-            this.button1.Location = new System.Drawing.Point(16, 138);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(50, 22);
-            this.button1.TabIndex = 4;
-            this.button1.Text = "복원";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btn_Restore.Location = new System.Drawing.Point(16, 138);
+            this.btn_Restore.Name = "btn_Restore";
+            this.btn_Restore.Size = new System.Drawing.Size(50, 22);
+            this.btn_Restore.TabIndex = 4;
+            this.btn_Restore.Text = "복원";
+            this.btn_Restore.UseVisualStyleBackColor = true;
+            this.btn_Restore.Click += new System.EventHandler(this.btn_Restore_Click);
             // 
             // lb_SerialNo
             // 
@@ -86,7 +86,7 @@ namespace MelreFen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(257, 164);
             this.Controls.Add(this.lb_SerialNo);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btn_Restore);
             this.Controls.Add(this.lb_RegisterInfo);
             this.Controls.Add(this.btn_Save);
             this.Controls.Add(this.txtSerial);
@@ -107,7 +107,7 @@ namespace MelreFen
         private System.Windows.Forms.TextBox txtSerial;
         private System.Windows.Forms.Button btn_Save;
         private System.Windows.Forms.Label lb_RegisterInfo;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_Restore;
         private System.Windows.Forms.Label lb_SerialNo;
     }
 }

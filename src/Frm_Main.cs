@@ -37,7 +37,7 @@ namespace MelreFen
             try
             {
                 // The 64-bit view is forced so that writes and the reads in LoadRegistryValues and
-                // button1_Click use the same key, whatever the process bitness.
+                // btn_Restore_Click use the same key, whatever the process bitness.
                 RegistryKey localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                 using (RegistryKey key = localKey.CreateSubKey(@"SOFTWARE\Jalvovo", true))
                 {
@@ -117,7 +117,7 @@ namespace MelreFen
         /// Rebuilds the serial number from vSNRL and vSNRH only; the stored SerialNo value is not
         /// used.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_Restore_Click(object sender, EventArgs e)
         {
             try
             {

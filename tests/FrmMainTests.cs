@@ -77,7 +77,7 @@ namespace MelreFen.Tests
 
         private string Restore()
         {
-            Control<Button>(form, "button1").PerformClick();
+            Control<Button>(form, "btn_Restore").PerformClick();
             return Control<Label>(form, "lb_SerialNo").Text;
         }
 
